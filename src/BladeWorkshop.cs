@@ -171,8 +171,8 @@ public class BladeWorkshop : MonoBehaviour
     public void Buy(GameObject g)
     {
         int price = BladePrice(select);
-        // The check is strictly greater than the price, so having exactly the price is refused.
-        if(GameManager.instance.money>price)
+        // The check is greater than or equal to the price, so having exactly the price is enough.
+        if(GameManager.instance.money>=price)
         {
             g.SetActive(false);
             GameManager.instance.ChangeMoney(-price);

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MainMenu : MonoBehaviour
+{
+    // One spirit a collider, in the order of BladeWorkshop.mCollider.
+    public Transform[] spiritList;
+}

@@ -1,7 +1,4 @@
-/// <summary>
-/// One blade of the workshop: its name, the indices of its parts in the workshop's part arrays, and
-/// whether it is bought (1) or not (0).
-/// </summary>
+// body, spinner and collider index the workshop's part arrays; purchased is 1 once bought.
 [System.Serializable]
 public class Blade
 {

@@ -13,9 +13,7 @@ public class GameManager : MonoBehaviour
         money = PlayerPrefs.GetInt("Money");
     }
 
-    /// <summary>
-    /// Adds the amount to the money, a negative amount spends it, and saves the result.
-    /// </summary>
+    // A negative amount spends money.
     public void ChangeMoney(int amount)
     {
         money += amount;

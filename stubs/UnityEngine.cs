@@ -29,16 +29,12 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static float Clamp(float value, float min, float max) => Math.Min(Math.Max(value, min), max);
     }
 
-    /// <summary>The host sets deltaTime before each frame.</summary>
-    public static class Time
-    {
-        public static float deltaTime;
-    }
+    public static class Time { public static float deltaTime; }
 
-    /// <summary>An in-memory store that lasts as long as the process.</summary>
+    // Kept in memory for as long as the process runs.
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
@@ -60,21 +56,17 @@ namespace UnityEngine
             all.Add(this);
             transform = AddComponent<Transform>();
         }
-
         public void SetActive(bool value) => activeSelf = value;
         public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
-
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T { gameObject = this };
             components.Add(component);
             return component;
         }
-
-        /// <summary>Finds an active object by name; of objects named alike, the newest.</summary>
+        // Of active objects named alike, the newest.
         public static GameObject Find(string name) => all.FindLast(g => g.activeSelf && g.name == name);
-
-        /// <summary>The host's Awake and Update: like Unity's frame loop, it passes disabled behaviours by.</summary>
+        // The host's Awake and Update; like Unity's frame loop, it skips disabled behaviours.
         public void SendMessage(string methodName)
         {
             foreach (var c in components.ToArray())
@@ -91,24 +83,17 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
-    /// <summary>Rotation and scale do not enter position: it is the parent's position plus the local one.</summary>
+    // position is the parent's position plus the local one; rotation and scale do not enter it.
     public class Transform : Component
     {
         readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
         public Vector3 localPosition, localEulerAngles, localScale = new Vector3(1, 1, 1);
-
         public Transform parent
         {
             get => parentTransform;
-            set
-            {
-                parentTransform?.children.Remove(this);
-                parentTransform = value;
-                value?.children.Add(this);
-            }
+            set { parentTransform?.children.Remove(this); (parentTransform = value)?.children.Add(this); }
         }
-
         Vector3 origin => parent == null ? Vector3.zero : parent.position;
         public Vector3 position { get => origin + localPosition; set => localPosition = value - origin; }
         public Transform GetChild(int index) => children[index];
@@ -118,7 +103,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
 
-        /// <summary>Runs the routine to its first yield now, and on after each WaitForSeconds has passed.</summary>
+        // Runs to the first yield now, and on once each WaitForSeconds has passed.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Run(routine);

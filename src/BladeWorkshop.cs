@@ -98,8 +98,8 @@ public class BladeWorkshop : MonoBehaviour
 
         // The parts nest in order: body, then spinner, then collider, then element. Each part must
         // have a child 0 to serve as the mount point for the next part.
-        body.transform.parent = SelectedBlade.GetChild(0);
-        body.transform.localPosition = new Vector3(0, 0.72f, 0);
+        body.parent = SelectedBlade.GetChild(0);
+        body.localPosition = new Vector3(0, 0.72f, 0);
 
         spinner.parent = body.GetChild(0);
         spinner.localPosition = Vector3.zero;

@@ -89,7 +89,7 @@ namespace UnityEngine
     {
         readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
-        public Vector3 localPosition, localEulerAngles, localScale = new Vector3(1, 1, 1);
+        public Vector3 localPosition, localEulerAngles, localScale = Vector3.one;
         public Transform parent
         {
             get => parentTransform;
